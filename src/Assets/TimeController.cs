@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TimeController : MonoBehaviour {
+
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+
+	}
+
+	void OnCollisionEnter(Collision collisionObject)
+	{
+		
+		//collision with bullet
+		if (collisionObject.gameObject.tag == "bullet")
+		{
+
+			//Destroying bullet
+			Destroy (collisionObject.gameObject);
+			
+			//Setting as non-kinematic to add force to point
+			rigidbody.isKinematic = false;
+			
+		}
+
+		//Collision with player
+		else if (collisionObject.gameObject.tag == "body")
+		{
+
+			GameObject game = GameObject.FindGameObjectWithTag ("game");
+
+			game.SendMessage ("IncreaseTime");
+			
+			Destroy (gameObject);
+			
+		}
+		
+	}
+	
+	void OnBecameInvisible()
+	{
+
+		//destroy the time item if it is not shot or collected and falls down off-screen
+		Destroy (gameObject);
+
+	}
+}
