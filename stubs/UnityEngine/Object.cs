@@ -222,16 +222,17 @@ namespace UnityEngine
 
 		public static Camera main { get { return (Camera)FindObjectsOfType(typeof(Camera)).FirstOrDefault(); } }
 
+		//Screen pixels to a world unit
+		float scale { get { return Screen.height / 2f / orthographicSize; } }
+
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			Vector3 offset = position - transform.position;
-			float scale = Screen.height / 2f / orthographicSize;
 			return new Vector3(offset.x * scale + Screen.width / 2f, offset.y * scale + Screen.height / 2f, offset.z);
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
-			float scale = Screen.height / 2f / orthographicSize;
 			return transform.position + new Vector3((position.x - Screen.width / 2f) / scale, (position.y - Screen.height / 2f) / scale, position.z);
 		}
 	}
