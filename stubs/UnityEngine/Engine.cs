@@ -20,6 +20,7 @@ namespace UnityEngine
 		//Drops the scene in play and builds the one of that number
 		public static void Load(int level)
 		{
+			Application.pending = -1;
 			scene.Clear();
 			destroyed.Clear();
 			invokes.Clear();
@@ -31,6 +32,10 @@ namespace UnityEngine
 		//One frame with these keys held, a click on the button of that caption and text typed into the text field
 		public static void Frame(KeyCode[] keys, string click = null, string typed = null)
 		{
+			//A scene asked for in the last frame is loaded before this one, which it shows
+			if (Application.pending >= 0)
+				Load(Application.pending);
+
 			Input.held = keys;
 			GUI.clicked = click;
 			GUI.typed = typed;
@@ -69,12 +74,6 @@ namespace UnityEngine
 			invokes.RemoveAll(i => !scene.Contains(i.behaviour.gameObject));
 			Time.now += 0.02m * (decimal)Time.timeScale;
 			Input.last = keys;
-
-			if (Application.pending >= 0)
-			{
-				Load(Application.pending);
-				Application.pending = -1;
-			}
 		}
 	}
 
@@ -84,7 +83,7 @@ namespace UnityEngine
 
 		public static int loadedLevel { get; internal set; }
 
-		//The new scene is loaded at the end of the frame
+		//The new scene is loaded after this frame
 		public static void LoadLevel(int index)
 		{
 			pending = index;
