@@ -20,10 +20,11 @@ public static class Program
 		PlayerPrefs.Save();
 	}
 
-	//Reads PlayerPrefs, as the engine does when the game starts, and loads the menu
+	//Reads PlayerPrefs, as the engine does when the game starts, seeds Random the same each time and loads the menu
 	public static void Build()
 	{
 		PlayerPrefs.Load();
+		UnityEngine.Random.seed = 1;
 		Engine.scenes = new Action[] { Menu, Level, Level, Level, Highscores };
 		Engine.Load(0);
 	}
@@ -53,9 +54,9 @@ public static class Program
 		string texts = string.Join(" | ", GUI.drawn.Select(d => (d.text ?? "").Replace("\n", "\\n")
 			+ (d.color.Equals(Color.white) ? "" : " (" + typeof(Color).GetProperties().First(p => p.GetValue(null).Equals(d.color)).Name + ")")));
 
-		//Each object that is drawn or heard
+		//Each object that is drawn or heard, a coordinate that rounds to 0 as 0
 		string objects = string.Join(" | ", Engine.scene.Where(g => g.renderer != null || g.audio != null).Select(g => FormattableString.Invariant(
-			$"{g.name} ({g.transform.position.x:0.##}, {g.transform.position.y:0.##}) {(g.renderer != null ? g.renderer.material.name : "volume " + g.audio.volume)}")));
+			$"{g.name} ({g.transform.position.x:0.##;-0.##;0}, {g.transform.position.y:0.##;-0.##;0}) {(g.renderer != null ? g.renderer.material.name : "volume " + g.audio.volume)}")));
 
 		return texts + "\n" + objects;
 	}
@@ -95,7 +96,9 @@ public static class Program
 		GameObject muzzle = new GameObject("Muzzle");
 		muzzle.transform.parent = player.transform;
 		muzzle.transform.localPosition = new Vector3(0, 0.5f, 0);
-		muzzle.AddComponent<MuzzleController>().bullet = Body("Bullet", "bullet", 0.25f, false, new Material("bullet"));
+		Rigidbody bullet = Body("Bullet", "bullet", 0.25f, false, new Material("bullet"));
+		bullet.gameObject.AddComponent<BulletController>();
+		muzzle.AddComponent<MuzzleController>().bullet = bullet;
 
 		//Behind the play, so that nothing meets it
 		GameObject background = new GameObject("Background");

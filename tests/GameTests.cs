@@ -93,6 +93,49 @@ public class GameTests
 	}
 
 	[Fact]
+	public void SpaceChargesTheForceUpToThreeAndFiresABulletThatRisesFallsAndIsGoneBelowTheScreen()
+	{
+		Run("click Play", "hold D 100");
+		Assert.Contains("Force:3.00", Run("hold Space 200"));
+		Assert.Contains("Bullet(Clone) (6.75, -2.9) bullet", Run("wait 1"));
+		Assert.Contains("Bullet(Clone) (6.75, 21.9) bullet", Run("wait 50"));
+		Assert.Contains("Bullet(Clone) (6.75, -5.43) bullet", Run("wait 257"));
+		Assert.DoesNotContain("Bullet", Run("wait 1"));
+	}
+
+	//Obstacles fall at x -3, -4, then 0 onto the body
+	[Fact]
+	public void AnObstacleThatHitsTheBodyCostsALifeOneThatLeavesTheScreenScoresTheLevelCarriedIntoLevelTwo()
+	{
+		Assert.StartsWith("Score:1 | Enter name | Highscore:0 | Lvl:1 | Lives:3 (green)", Run("click Play", "wait 180"));
+		string hit = Run("wait 90");
+		Assert.StartsWith("Score:2 | Enter name | Highscore:0 | Lvl:1 | Lives:2 (yellow)", hit);
+		Assert.DoesNotContain("Obstacle(Clone) (0,", hit);
+
+		Assert.StartsWith("Score:56 |", Run("hold D 2740"));
+		//Stopped at time up, nothing falls off the screen until Space loads level 2
+		Assert.StartsWith("Score:56 | Enter name | Highscore:0 | Lvl:2", Run("wait 100", "hold Space 1", "wait 1"));
+		Assert.StartsWith("Score:58 |", Run("wait 180"));
+	}
+
+	//At 10 s the points wait above the player at x 0, the health at x -6.37 and the time at x 3.12
+	[Fact]
+	public void PickupsShotFromBelowFallAndCaughtAddPointsALifeAndTime()
+	{
+		Run("click Play", "wait 400", "hold Space 100");
+		Assert.StartsWith("Score:8 |", Run("wait 99"));
+		Assert.StartsWith("Score:33 |", Run("wait 1"));
+
+		Run("hold A 32", "hold Space 100");
+		Assert.Contains("Lives:2 (yellow)", Run("wait 99"));
+		Assert.Contains("Lives:3 (green)", Run("wait 1"));
+
+		Run("hold D 48", "hold Space 100");
+		Assert.EndsWith("Time:39", Run("wait 100").Split('\n')[0]);
+		Assert.EndsWith("Time:69", Run("wait 1").Split('\n')[0]);
+	}
+
+	[Fact]
 	public void ClockCountsDownTheLevelsTimeInRedFromTen()
 	{
 		Assert.EndsWith("Time:11", Run("click Play", "hold D 2490").Split('\n')[0]);
@@ -112,7 +155,7 @@ public class GameTests
 		Assert.Contains("Game Over. Press space for main menu (red)", Run("hold D 1010"));
 
 		Assert.StartsWith("Obstacle!", Run("hold Space 1", "wait 1"));
-		Assert.StartsWith("Highscores | Ann\\n | 0\\n", Run("click Highscores", "wait 1"));
+		Assert.StartsWith("Highscores | Ann\\n | 233\\n", Run("click Highscores", "wait 1"));
 	}
 
 	[Fact]

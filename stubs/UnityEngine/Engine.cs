@@ -1,5 +1,5 @@
-// A stand-in of the Unity engine, which no registry serves: its frame, run one at a time by
-// the game's start, and the time, input, levels, GUI and PlayerPrefs that the scripts use.
+// A stand-in of the Unity engine, which no registry serves: its frame with a plain physics step, run one
+// at a time by the game's start, and the time, input, levels, GUI and PlayerPrefs that the scripts use.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +16,8 @@ namespace UnityEngine
 		internal static readonly List<GameObject> destroyed = new List<GameObject>();
 		internal static readonly List<(MonoBehaviour behaviour, string method, decimal due, decimal rate)> invokes = new List<(MonoBehaviour, string, decimal, decimal)>();
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+		static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
+		static readonly HashSet<Renderer> seen = new HashSet<Renderer>();
 
 		//Drops the scene in play and builds the one of that number
 		public static void Load(int level)
@@ -25,6 +27,8 @@ namespace UnityEngine
 			destroyed.Clear();
 			invokes.Clear();
 			started.Clear();
+			touching.Clear();
+			seen.Clear();
 			Application.loadedLevel = level;
 			scenes[level]();
 		}
@@ -61,6 +65,7 @@ namespace UnityEngine
 				}
 			}
 
+			Step();
 			GUI.drawn.Clear();
 
 			foreach (MonoBehaviour behaviour in behaviours)
@@ -74,6 +79,49 @@ namespace UnityEngine
 			invokes.RemoveAll(i => !scene.Contains(i.behaviour.gameObject));
 			Time.now += 0.02m * (decimal)Time.timeScale;
 			Input.last = keys;
+		}
+
+		//The physics step on scaled time: gravity and velocity move the bodies that aren't kinematic, then the
+		//drawn objects that first overlap, one with a rigidbody, and those that leave the camera's view are told
+		static void Step()
+		{
+			foreach (Rigidbody body in scene.SelectMany(g => g.components).OfType<Rigidbody>())
+				if (!body.isKinematic)
+				{
+					body.velocity = body.velocity + new Vector3(0, -9.81f, 0) * Time.deltaTime;
+					body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
+				}
+
+			List<GameObject> drawn = scene.Where(g => g.renderer != null && !destroyed.Contains(g)).ToList();
+			HashSet<(GameObject, GameObject)> overlapping = new HashSet<(GameObject, GameObject)>();
+
+			for (int i = 0; i < drawn.Count; i++)
+				for (int j = i + 1; j < drawn.Count; j++)
+					if ((drawn[i].rigidbody != null || drawn[j].rigidbody != null) && Overlap(drawn[i].renderer.bounds, drawn[j].renderer.bounds)
+						&& overlapping.Add((drawn[i], drawn[j])) && !touching.Contains((drawn[i], drawn[j])))
+					{
+						drawn[i].SendMessage("OnCollisionEnter", new Collision { gameObject = drawn[j] });
+						drawn[j].SendMessage("OnCollisionEnter", new Collision { gameObject = drawn[i] });
+					}
+
+			touching = overlapping;
+
+			//An orthographic view, as wide as the screen, at any depth
+			Camera camera = Camera.main;
+			Bounds view = new Bounds(camera.transform.position, new Vector3(camera.orthographicSize * 2 * Screen.width / Screen.height, camera.orthographicSize * 2, float.PositiveInfinity));
+
+			foreach (GameObject g in drawn)
+				if (Overlap(g.renderer.bounds, view))
+					seen.Add(g.renderer);
+				else if (seen.Remove(g.renderer))
+					g.SendMessage("OnBecameInvisible");
+		}
+
+		//Bounds that overlap on each axis; touching edges don't
+		static bool Overlap(Bounds a, Bounds b)
+		{
+			return Math.Abs(a.center.x - b.center.x) * 2 < a.size.x + b.size.x && Math.Abs(a.center.y - b.center.y) * 2 < a.size.y + b.size.y
+				&& Math.Abs(a.center.z - b.center.z) * 2 < a.size.z + b.size.z;
 		}
 	}
 
@@ -123,10 +171,12 @@ namespace UnityEngine
 		public static float time { get { return (float)now; } }
 	}
 
-	//From a fixed seed, so that a run repeats
+	//From the seed that the start gives, so that a run repeats
 	public static class Random
 	{
-		static readonly System.Random generator = new System.Random(1);
+		static System.Random generator;
+
+		public static int seed { set { generator = new System.Random(value); } }
 
 		public static int Range(int min, int max)
 		{
