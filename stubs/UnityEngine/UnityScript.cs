@@ -1,4 +1,4 @@
-// A stand-in of the UnityScript and Boo runtimes that come with the Unity engine, which no
+// A stand-in of the UnityScript runtime that comes with the Unity engine, which no
 // registry serves: only the members that the game's scripts call.
 using System.Collections.Generic;
 
@@ -35,18 +35,6 @@ namespace UnityScript.Lang
 		public static int parseInt(string value)
 		{
 			return int.Parse(value);
-		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		//The two joined as text
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class TimingScript : MonoBehaviour
     
     public virtual void Start()
     {
-        this.startTime = UnityEngine.Time.time;
+        this.startTime = Time.time;
         if (PlayerController.level == 1)
         {
             this.maxTime = 60;
@@ -31,29 +31,27 @@ public class TimingScript : MonoBehaviour
     
     public virtual void Update()
     {
-        this.gameDuration = (int)(UnityEngine.Time.time - this.startTime);
+        this.gameDuration = (int)(Time.time - this.startTime);
         this.timer = this.maxTime - this.gameDuration + this.bonusTime;
         if (timer <= 0)
         {
-            PlayerController SC = default(PlayerController);
-            SC = (PlayerController)((GameObject)GameObject.FindGameObjectWithTag("player")).GetComponent(typeof(PlayerController));
-            SC.TimeIsUp();
+            PlayerController pc = (PlayerController)GameObject.FindGameObjectWithTag("player").GetComponent(typeof(PlayerController));
+            pc.TimeIsUp();
         }
     }
 
     
     public virtual void OnGUI()
     {
-        float screenCoordsText = 0;
-        screenCoordsText = Camera.main.WorldToScreenPoint(new Vector3(-3.2f, (float)0, (float)0)).x;
+        float screenCoordsText = Camera.main.WorldToScreenPoint(new Vector3(-3.2f, 0, 0)).x;
         if (timer <= 10)
         {
-            GUI.color = UnityEngine.Color.red;
-            GUI.Label(new Rect(screenCoordsText, (float)10, (float)100, (float)50), Boo.Lang.Runtime.RuntimeServices.op_Addition("Time:", this.timer));
+            GUI.color = Color.red;
+            GUI.Label(new Rect(screenCoordsText, 10, 100, 50), "Time:" + this.timer);
         }
         else
         {
-            GUI.Label(new Rect(screenCoordsText, (float)10, (float)100, (float)50), Boo.Lang.Runtime.RuntimeServices.op_Addition("Time:", this.timer));
+            GUI.Label(new Rect(screenCoordsText, 10, 100, 50), "Time:" + this.timer);
         }
     }
 
