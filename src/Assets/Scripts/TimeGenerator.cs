@@ -14,17 +14,17 @@ public class TimeGenerator : MonoBehaviour
         if (Application.loadedLevel == 1)
         {
             this.maxTimes = 2;
-            this.delay = (float)10;
+            this.delay = 10;
         }
         else if (Application.loadedLevel == 2)
         {
             this.maxTimes = 2;
-            this.delay = (float)8;
+            this.delay = 8;
         }
         else if (Application.loadedLevel == 3)
         {
             this.maxTimes = 2;
-            this.delay = (float)10;
+            this.delay = 10;
         }
         this.numberOfTimes = 0;
         this.InvokeRepeating("generateTimes", this.delay, this.delay);
@@ -41,21 +41,15 @@ public class TimeGenerator : MonoBehaviour
     {
         if (this.numberOfTimes < this.maxTimes)
         {
-            Rigidbody clone = default(Rigidbody);
-            clone = (Rigidbody)UnityEngine.Object.Instantiate((UnityEngine.Object)this.time, this.transform.position, this.transform.rotation);
-            float rand = UnityEngine.Random.Range((float)2, 6.5f);
+            Rigidbody clone = (Rigidbody)Instantiate(this.time, this.transform.position, this.transform.rotation);
+            float rand = UnityEngine.Random.Range(2f, 6.5f);
             Vector3 position = clone.gameObject.transform.position;
-            Vector3 tempPosition = position;
-            float num;
-            tempPosition.x = num = rand;
-            Vector3 value;
-            clone.gameObject.transform.position = value = tempPosition;
+            position.x = rand;
+            clone.gameObject.transform.position = position;
             float tempY = 6.5f;
             position = clone.gameObject.transform.position;
-            float num2;
-            position.y = num2 = tempY;
-            Vector3 value2;
-            clone.gameObject.transform.position = value2 = position;
+            position.y = tempY;
+            clone.gameObject.transform.position = position;
         }
     }
 }
