@@ -22,7 +22,7 @@ public class PlayerController : MonoBehaviour
 	bool timeIsUp;
 	public bool gameOver;
 
-	public object gameFinished;
+	public bool gameFinished;
 
 	bool isMute = false;
 	//Add the background music to inspector
@@ -228,7 +228,7 @@ public class PlayerController : MonoBehaviour
 			}
 
 			//Update if game is finished
-			if(gameFinished is bool && (bool)gameFinished)
+			if(gameFinished)
 			{
 
 				//saving scores after the game ends and the game is considered finished
@@ -258,7 +258,7 @@ public class PlayerController : MonoBehaviour
 		float level2_X;
 		float level3_X;
 		float level4_X;
-		float level5_X;
+		float highlevel2_X;
 		float screenY;
 
 		//Calibrated x positions for gui labels
@@ -266,11 +266,8 @@ public class PlayerController : MonoBehaviour
 		level2_X = Camera.main.WorldToScreenPoint (new Vector3 (-7.4f, 0, 0)).x;
 		level3_X = Camera.main.WorldToScreenPoint (new Vector3 (-5, 0, 0)).x;
 		level4_X = Camera.main.WorldToScreenPoint (new Vector3 (-1, 0, 0)).x;
-		level5_X = Camera.main.WorldToScreenPoint (new Vector3 (4.5f, 0, 0)).x;
+		highlevel2_X = Camera.main.WorldToScreenPoint (new Vector3 (4.5f, 0, 0)).x;
 		screenY = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).y;
-
-		//Placeholder for the width of the screen
-		int tempWidth = Screen.width;
 
 		//Current level
 		level = Application.loadedLevel;
@@ -278,7 +275,7 @@ public class PlayerController : MonoBehaviour
 		//displaying current score, current level, current highscore and player name
 		GUI.Label (new Rect (level2_X, 10, 100, 50), "Score:" + score);
 		GUI.Label (new Rect (level4_X, 10, 100, 50), player);
-		GUI.Label (new Rect (level5_X, 10, 100, 50), "Highscore:" + highestScore);
+		GUI.Label (new Rect (highlevel2_X, 10, 100, 50), "Highscore:" + highestScore);
 		GUI.Label (new Rect (level2_X, 30, 100, 50), "Lvl:" + level);
 
 
