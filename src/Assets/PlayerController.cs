@@ -254,29 +254,29 @@ public class PlayerController : MonoBehaviour
 	{
 
 		//Getting screen x-coordinates with different calibration
-		float level1_X;
-		float level2_X;
-		float level3_X;
-		float level4_X;
-		float highlevel2_X;
+		float centerX;
+		float scoreX;
+		float livesX;
+		float nameX;
+		float highscoreX;
 		float screenY;
 
 		//Calibrated x positions for gui labels
-		level1_X = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).x;
-		level2_X = Camera.main.WorldToScreenPoint (new Vector3 (-7.4f, 0, 0)).x;
-		level3_X = Camera.main.WorldToScreenPoint (new Vector3 (-5, 0, 0)).x;
-		level4_X = Camera.main.WorldToScreenPoint (new Vector3 (-1, 0, 0)).x;
-		highlevel2_X = Camera.main.WorldToScreenPoint (new Vector3 (4.5f, 0, 0)).x;
+		centerX = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).x;
+		scoreX = Camera.main.WorldToScreenPoint (new Vector3 (-7.4f, 0, 0)).x;
+		livesX = Camera.main.WorldToScreenPoint (new Vector3 (-5, 0, 0)).x;
+		nameX = Camera.main.WorldToScreenPoint (new Vector3 (-1, 0, 0)).x;
+		highscoreX = Camera.main.WorldToScreenPoint (new Vector3 (4.5f, 0, 0)).x;
 		screenY = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).y;
 
 		//Current level
 		level = Application.loadedLevel;
 
 		//displaying current score, current level, current highscore and player name
-		GUI.Label (new Rect (level2_X, 10, 100, 50), "Score:" + score);
-		GUI.Label (new Rect (level4_X, 10, 100, 50), player);
-		GUI.Label (new Rect (highlevel2_X, 10, 100, 50), "Highscore:" + highestScore);
-		GUI.Label (new Rect (level2_X, 30, 100, 50), "Lvl:" + level);
+		GUI.Label (new Rect (scoreX, 10, 100, 50), "Score:" + score);
+		GUI.Label (new Rect (nameX, 10, 100, 50), player);
+		GUI.Label (new Rect (highscoreX, 10, 100, 50), "Highscore:" + highestScore);
+		GUI.Label (new Rect (scoreX, 30, 100, 50), "Lvl:" + level);
 
 
 		if (lives <= 0)
@@ -286,7 +286,7 @@ public class PlayerController : MonoBehaviour
 			GUI.color = Color.red;
 
 			//Displaying lives
-			GUI.Label (new Rect (level3_X, 10, 100, 50), "Lives:" + lives);
+			GUI.Label (new Rect (livesX, 10, 100, 50), "Lives:" + lives);
 
 		}
 
@@ -297,7 +297,7 @@ public class PlayerController : MonoBehaviour
 			GUI.color = Color.red;
 			
 			//Displaying lives
-			GUI.Label (new Rect (level3_X, 10, 100, 50), "Lives:" + lives);
+			GUI.Label (new Rect (livesX, 10, 100, 50), "Lives:" + lives);
 			
 		}
 
@@ -308,7 +308,7 @@ public class PlayerController : MonoBehaviour
 			GUI.color = Color.yellow;
 			
 			//Displaying lives
-			GUI.Label (new Rect (level3_X, 10, 100, 50), "Lives:" + lives);
+			GUI.Label (new Rect (livesX, 10, 100, 50), "Lives:" + lives);
 			
 		}
 
@@ -319,7 +319,7 @@ public class PlayerController : MonoBehaviour
 			GUI.color = Color.green;
 			
 			//Displaying lives
-			GUI.Label (new Rect (level3_X, 10, 100, 50), "Lives:" + lives);
+			GUI.Label (new Rect (livesX, 10, 100, 50), "Lives:" + lives);
 		
 		}
 
@@ -330,7 +330,7 @@ public class PlayerController : MonoBehaviour
 			GUI.color = Color.blue;
 			
 			//Displaying lives
-			GUI.Label (new Rect (level3_X, 10, 100, 50), "Lives:" + lives);
+			GUI.Label (new Rect (livesX, 10, 100, 50), "Lives:" + lives);
 			
 		}
 
@@ -341,13 +341,13 @@ public class PlayerController : MonoBehaviour
 			GUI.color = Color.red;
 			
 			if (nextLevel != 0)
-				GUI.Label (new Rect (level1_X - 100, 
+				GUI.Label (new Rect (centerX - 100, 
 				                     screenY, 
 				                     300, 
 				                     50), 
 				           "Level Over. Press space for next level");
 			else if (nextLevel == 0)
-				GUI.Label (new Rect (level1_X - 120, 
+				GUI.Label (new Rect (centerX - 120, 
 				                     screenY, 
 				                     300, 
 				                     50), 
