@@ -51,12 +51,12 @@ public class HighScores : MonoBehaviour {
 		{
 
 			//Load scores and names from PlayerPrefs
-			string prefString = PlayerPrefs.GetString(playerPrefScores);
-			string prefString1 = PlayerPrefs.GetString(playerPrefNames);
+			string prefScores = PlayerPrefs.GetString(playerPrefScores);
+			string prefNames = PlayerPrefs.GetString(playerPrefNames);
 
 			//Fill scores and names array
-			arrayScores = prefString.ToString().Split(delimeter[0]);
-			arrayNames = prefString1.ToString().Split(delimeter[0]);
+			arrayScores = prefScores.Split(delimeter[0]);
+			arrayNames = prefNames.Split(delimeter[0]);
 
 			for(int j = 0; j < arrayScores.length; j++)
 			{
@@ -144,8 +144,8 @@ public class HighScores : MonoBehaviour {
 			}
 
 			//Save highscores to persistent memory (registry/ plist)
-			PlayerPrefs.SetString(playerPrefScores, prefScore.ToString());
-			PlayerPrefs.SetString(playerPrefNames, prefName.ToString());
+			PlayerPrefs.SetString(playerPrefScores, prefScore);
+			PlayerPrefs.SetString(playerPrefNames, prefName);
 			PlayerPrefs.Save();
 
 	}
