@@ -20,14 +20,14 @@ public class MenuController : MonoBehaviour
 		screenX = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).x;
 		screenY = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).y;
 		
-		int temp = Screen.height;
+		int tempHeight = Screen.height;
 
 		//Displaying GUI
-		GUI.Label (new Rect (screenX - 100, screenY - (temp / 4), 200, 50), "Obstacle!");
+		GUI.Label (new Rect (screenX - 100, screenY - (tempHeight / 4), 200, 50), "Obstacle!");
 		player = GUI.TextField (new Rect(screenX - 50, screenY, 100, 20), player, 10);
 
 		//Load first level and save player's name
-		if (GUI.Button (new Rect (screenX - 50, screenY + (temp / 10), 100, 50), "Play"))
+		if (GUI.Button (new Rect (screenX - 50, screenY + (tempHeight / 10), 100, 50), "Play"))
 		{
 
 			PlayerPrefs.SetString("Player", player);
@@ -36,7 +36,7 @@ public class MenuController : MonoBehaviour
 		}
 
 		//Load highscores page
-		if (GUI.Button (new Rect (screenX - 60, screenY + (temp / 5), 120, 50), "Highscores"))
+		if (GUI.Button (new Rect (screenX - 60, screenY + (tempHeight / 5), 120, 50), "Highscores"))
 			Application.LoadLevel (4);
 	}
 
