@@ -5,7 +5,7 @@ using Xunit;
 //The engine is static, so the tests run one at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-//Each job of ../shared/JOBS.md through the start's scenes and commands
+//Each of the game's jobs through the start's scenes and commands
 public class GameTests
 {
 	//Each test starts the game on the menu from empty PlayerPrefs, as a new game does
